@@ -40,7 +40,8 @@ namespace MetroFramework.Forms
         // A style is named "<word>_<colour>": its colour is the known colour named by its last word.
         public Color GetStyleColor()
         {
-            return Color.FromName((style ?? "").Substring((style ?? "").LastIndexOf('_') + 1));
+            string name = style ?? "";
+            return Color.FromName(name.Substring(name.LastIndexOf('_') + 1));
         }
 
         protected override void OnPaint(PaintEventArgs e)
