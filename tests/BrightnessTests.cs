@@ -105,6 +105,12 @@ public class BrightnessTests : IDisposable
             Call(toggle, "OnClick", EventArgs.Empty);
             Assert.Equal("0 9 2 0", Device("AdvBrightnessDev"));
             Assert.True(slider.Enabled);
+
+            // The device refuses the flag now: the switch goes back to Off once.
+            Device("AdvBrightnessDev", "0 9 2");
+            Call(toggle, "OnClick", EventArgs.Empty);
+            Assert.Equal("Off", toggle.Text);
+            Assert.True(slider.Enabled);
             form.Close();
         }
     }
@@ -134,6 +140,7 @@ public class BrightnessTests : IDisposable
             Device("AdvBrightnessDev", "0 4 3 0");
             Call(slider, "OnKeyDown", new KeyEventArgs(Keys.End));
             Assert.Equal(3, slider.Value);
+            Assert.Equal("40%", Get<ToolTip>(form, "toolTip1").GetToolTip(slider));
             Assert.Equal("0 4 3 0", Device("AdvBrightnessDev"));
             form.Close();
         }

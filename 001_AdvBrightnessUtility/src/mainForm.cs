@@ -38,9 +38,11 @@ namespace AdvBrightnessUtility
             uint Value = (uint)(mToggleAutoBrightness.Checked == true ? 1 : 0);
             if (false == m_Brightness.SetBrightnessConfig(1, Value))
             {
-                // Reverts the switch when the driver rejects the change. This raises
-                // CheckedChanged again, which calls the driver once more with the old value.
+                // Reverts the switch when the driver rejects the change, without raising
+                // CheckedChanged again: the driver still holds the old value.
+                mToggleAutoBrightness.CheckedChanged -= mToggleAutoBrightness_CheckedChanged;
                 mToggleAutoBrightness.Checked = !(mToggleAutoBrightness.Checked);
+                mToggleAutoBrightness.CheckedChanged += mToggleAutoBrightness_CheckedChanged;
             }
             // While auto mode is on, the timer copies the sensor-driven level into the slider and
             // the slider is disabled so the user cannot fight it.
@@ -149,13 +151,17 @@ namespace AdvBrightnessUtility
             if (false == bDriverInitialized)
                 return;
 
-            // On a rejected level the slider is reset to the level the driver reports.
+            // On a rejected level the slider is reset to the level the driver reports, without
+            // raising ValueChanged again: the driver already holds that level.
             if (false == m_Brightness.SetBrightnessValue((uint)sliBrightness.Value))
             {
                 Advantech.Win32.Driver.Brightness.BRIGHTNESS_VALUES Value = new Advantech.Win32.Driver.Brightness.BRIGHTNESS_VALUES();
                 if (true == m_Brightness.GetBrightnessValue(ref Value))
                 {
+                    sliBrightness.ValueChanged -= sliBrightness_ValueChanged;
                     sliBrightness.Value = (int)(Value.CurrentValue);
+                    sliBrightness.ValueChanged += sliBrightness_ValueChanged;
+                    SetShowToolTip();
                 }
             }
         }
