@@ -21,7 +21,7 @@ namespace AdvBrightnessUtility.Properties {
         }
         
         /// <summary>
-        ///   傳回这个类别使用的快取的 ResourceManager 執行個體。
+        ///   傳回這個類別使用的快取的 ResourceManager 執行個體。
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Resources.ResourceManager ResourceManager {
